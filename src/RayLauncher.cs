@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class RayLauncher : MonoBehaviour {
+	public GameObject RayPrefab;
+	public float speed;
+	// Use this for initialization
+	void Start () {
+		GameObject clone = Instantiate(RayPrefab,transform.position,transform.rotation) as GameObject;
+		// Scaled by 1000, then by the first frame's deltaTime, so the launch force depends on
+		// frame time.
+		speed *= 1000;
+		clone.rigidbody.AddForce(Vector3.right * -1 * speed * Time.deltaTime);
+	}
+}
