@@ -56,4 +56,70 @@ public class GameTests {
 		Program.Frame("20 Fire1P2=1");
 		Assert.Single(log.ToString().Split('\n'), l => l == "Exit");
 	}
+
+	[Fact]
+	public void RunnerRunsGroundedOnItsLaneAndMovesSideways() {
+		Application.Load("Game");
+		Program.Frame("10");
+		Assert.Equal("(1.4, 0.0, 2.0)", Runner.transform.position.ToString());
+		Assert.True(Soul.GetBool("Grounded"));
+		Program.Frame("10 HorizontalP1=1");
+		Assert.Equal("(3.8, 0.0, 2.0)", Runner.transform.position.ToString());
+	}
+
+	[Fact]
+	public void LaneChangesOncePerPressUnlessAnObstacleStandsBetween() {
+		Application.Load("Game");
+		Program.Frame("VerticalP1=1");
+		Program.Frame("5 VerticalP1=1");
+		Assert.Equal(4, Runner.transform.position.z);
+		Program.Frame("10");
+		Program.Frame("VerticalP1=-1");
+		Assert.Equal(2, Runner.transform.position.z);
+		Program.Frame("53");
+		Program.Frame("VerticalP1=1");
+		Assert.Equal(2, Runner.transform.position.z);
+	}
+
+	[Fact]
+	public void JumpOnlyFromTheGroundAndLandsAgain() {
+		Application.Load("Game");
+		Program.Frame("JumpP1=1");
+		Assert.True(Soul.GetBool("Jumping"));
+		Program.Frame("10");
+		float rising = Runner.rigidbody.velocity.y;
+		Program.Frame("JumpP1=1");
+		Assert.True(Runner.rigidbody.velocity.y < rising);
+		Assert.False(Soul.GetBool("Grounded"));
+		Program.Frame("60");
+		Assert.Equal(0, Runner.transform.position.y);
+		Assert.True(Soul.GetBool("Grounded") && !Soul.GetBool("Jumping"));
+	}
+
+	[Fact]
+	public void KillZoneKillsOnlyTheRunnerAndPutsItBackAtItsStart() {
+		Application.Load("Game");
+		GameObject.Find("PowerItem").transform.position = new Vector3(0, -10, 0);
+		Program.Frame("VerticalP1=1");
+		Program.Frame("10");
+		Program.Frame("VerticalP1=1");
+		Program.Frame("100");
+		Assert.Equal(1, Deaths);
+		Assert.Equal(2, Runner.transform.position.z);
+		Assert.True(Shown("PowerItem"));
+	}
+
+	[Fact]
+	public void PickUpRaisesTheRunnersCountAndEachPlayerShowsItsOwn() {
+		Application.Load("Game");
+		Program.Frame("80");
+		Assert.False(Shown("PowerItem"));
+		Assert.True(Runner.audio.isPlaying);
+		Assert.Equal("x1", Text("MeteorHumanCounter"));
+		Assert.Equal("x0", Text("RayHumanCounter"));
+		Assert.Equal("x1", Text("RayGodCounter"));
+		Runner.SendMessage("AddPower", "PowerMeteor");
+		Program.Frame("");
+		Assert.Equal("x2", Text("MeteorHumanCounter"));
+	}
 }
