@@ -92,6 +92,7 @@ public static class Program {
 		Player god = godObject.AddComponent<Player>();
 		god.isGod = true;
 		god.StormStartLimit = god.MeteorStartLimit = god.NightStartLimit = god.HoleStartLimit = 1;
+		godObject.AddComponent<GodPlayer>();
 
 		// The eight counters, each on the Player field of its own name.
 		foreach (string counter in new[] { "Ray", "Meteor", "Moon", "Hole" }.SelectMany(p => new[] { p + "HumanCounter", p + "GodCounter" }))

@@ -122,4 +122,58 @@ public class GameTests {
 		Program.Frame("");
 		Assert.Equal("x2", Text("MeteorHumanCounter"));
 	}
+
+	[Fact]
+	public void StormRayKillsTheRunnerItReaches() {
+		Application.Load("Game");
+		Program.Frame("PowerStormP2=1");
+		Assert.True(Shown("RayLauncher(Clone)"));
+		Program.Frame("40");
+		Assert.True(Deaths > 0);
+	}
+
+	[Fact]
+	public void MeteorExplodesOnAnyHitAndKillsOnlyTheRunnerItHits() {
+		Application.Load("Game");
+		Program.Frame("PowerMeteorP2=1");
+		Program.Frame("70");
+		Assert.False(Shown("Meteor(Clone)") || Shown("Estela"));
+		Assert.True(Shown("Explosion(Clone)"));
+		Assert.Equal(10, GameObject.scene.Count(g => g.name == "Fragmento(Clone)"));
+		Program.Frame("100");
+		Assert.False(Shown("Fragmento(Clone)"));
+		Assert.Equal(0, Deaths);
+		GeneracionMeteorito generador = GameObject.Find("GeneradorMundo").GetComponent<GeneracionMeteorito>();
+		generador.distancia = 0;
+		Runner.rigidbody.velocity = Vector3.zero;
+		generador.spawnMeteroro();
+		Program.Frame("80");
+		Assert.Equal(1, Deaths);
+	}
+
+	[Fact]
+	public void NightEndsAfterItsTimeAndAPowerWithNoStockDoesNothing() {
+		Application.Load("Game");
+		Program.Frame("PowerNightP2=1");
+		Assert.False(Shown("Light"));
+		Assert.Equal("x0", Text("MoonGodCounter"));
+		Program.Frame("260");
+		Assert.True(Shown("Light"));
+		Program.Frame("PowerNightP2=1");
+		Assert.True(Shown("Light"));
+	}
+
+	[Fact]
+	public void HoleUnderTheGodDropsARunnerThatRunsOnButNotOneThatJumps() {
+		Application.Load("Game");
+		Program.Frame("PowerHoleP2=1");
+		Program.Frame("199");
+		Program.Frame("JumpP1=1");
+		Program.Frame("100");
+		Assert.Equal(0, Deaths);
+		Application.Load("Game");
+		Program.Frame("PowerHoleP2=1");
+		Program.Frame("300");
+		Assert.Equal(1, Deaths);
+	}
 }
