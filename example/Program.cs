@@ -28,7 +28,7 @@ public static class Program {
 
 	public static void Frame(string line) {
 		List<string> words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-		int times = 1;
+		int times;
 		if (words.Count > 0 && int.TryParse(words[0], out times)) words.RemoveAt(0);
 		else times = 1;
 		Dictionary<string, float> axes = words.Select(w => w.Split('=')).ToDictionary(a => a[0], a => float.Parse(a[1], CultureInfo.InvariantCulture));

@@ -202,8 +202,9 @@ namespace UnityEngine {
 		}
 
 		private static bool Overlap(Collider a, Collider b) {
+			Vector3 aMin = a.min, aMax = a.max, bMin = b.min, bMax = b.max;
 			for (int i = 0; i < 3; i++)
-				if (a.max[i] < b.min[i] - 0.001f || b.max[i] < a.min[i] - 0.001f) return false;
+				if (aMax[i] < bMin[i] - 0.001f || bMax[i] < aMin[i] - 0.001f) return false;
 			return true;
 		}
 
