@@ -149,7 +149,7 @@ namespace UnityEngine {
 		public bool useGravity = true;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) {
-			velocity += force * ((mode == ForceMode.Impulse ? 1 : Time.deltaTime) / mass);
+			velocity += force * ((mode == ForceMode.Impulse ? 1 : Time.fixedDeltaTime) / mass);
 		}
 	}
 
@@ -249,7 +249,7 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float deltaTime = 0.02f, time;
+		public static float deltaTime = 0.02f, fixedDeltaTime = 0.02f, time;
 	}
 
 	public static class Debug {

@@ -126,7 +126,10 @@ public class GameTests {
 	[Fact]
 	public void StormRayKillsTheRunnerItReaches() {
 		Application.Load("Game");
-		Program.Frame("PowerStormP2=1");
+		Time.deltaTime = 0.01f;
+		Program.Frame("2 PowerStormP2=1");
+		Time.deltaTime = 0.02f;
+		Assert.Equal(-20, GameObject.Find("Rayo(Clone)").rigidbody.velocity.x, 3);
 		Assert.True(Shown("RayLauncher(Clone)"));
 		Program.Frame("40");
 		Assert.True(Deaths > 0);
