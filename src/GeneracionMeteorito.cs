@@ -8,7 +8,7 @@ public class GeneracionMeteorito : MonoBehaviour {
 	public float distancia = 20.0f;
 	public float altura = 10.0f;
 	
-	public void spawnMeteroro()
+	public void spawnMeteorito()
 	{
 		Vector3 p = GameObject.Find("GameManager").GetComponent<GameManager>().GetHumanPlayer().transform.position;
 		Instantiate(meteoritoPrefab, p + new Vector3(distancia, altura, 0), meteoritoPrefab.transform.rotation);

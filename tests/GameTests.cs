@@ -149,7 +149,7 @@ public class GameTests {
 		GeneracionMeteorito generador = GameObject.Find("GeneradorMundo").GetComponent<GeneracionMeteorito>();
 		generador.distancia = 0;
 		Runner.rigidbody.velocity = Vector3.zero;
-		generador.spawnMeteroro();
+		generador.spawnMeteorito();
 		Program.Frame("80");
 		Assert.Equal(1, Deaths);
 	}
