@@ -12,8 +12,8 @@ public class MeteorController : MonoBehaviour {
 	/// Any collision explodes the meteor; it kills only when it hits the runner.
 	/// </summary>
 	void OnCollisionEnter(Collision col) {
-		Destroy (Estela.gameObject);
-		Instantiate(ExplosionPrefab, transform.position + new Vector3(0,0,0), ExplosionPrefab.transform.rotation);
+		Destroy (Estela);
+		Instantiate(ExplosionPrefab, transform.position, ExplosionPrefab.transform.rotation);
 		GameManager g = GameObject.Find("GameManager").GetComponent<GameManager>();
 
 		if(col.gameObject == g.GetHumanPlayer()){

@@ -67,7 +67,6 @@ namespace UnityEngine {
 			scene.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public Transform transform => GetComponent<Transform>();
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
