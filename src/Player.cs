@@ -47,17 +47,17 @@ public class Player : MonoBehaviour {
 		
 		if(!isGod)
 		{
-			RayHumanCounter.guiText.text = "x" + PowerCount("PowerStorm").ToString();
-			MeteorHumanCounter.guiText.text = "x" + PowerCount ("PowerMeteor").ToString();
-			MoonHumanCounter.guiText.text = "x" + PowerCount ("PowerNight").ToString();
-			HoleHumanCounter.guiText.text = "x" + PowerCount ("PowerHole").ToString();
+			RayHumanCounter.text = "x" + PowerCount("PowerStorm").ToString();
+			MeteorHumanCounter.text = "x" + PowerCount ("PowerMeteor").ToString();
+			MoonHumanCounter.text = "x" + PowerCount ("PowerNight").ToString();
+			HoleHumanCounter.text = "x" + PowerCount ("PowerHole").ToString();
 		}
 		else
 		{
-			RayGodCounter.guiText.text = "x" + PowerCount("PowerStorm").ToString();
-			MeteorGodCounter.guiText.text = "x" + PowerCount ("PowerMeteor").ToString();
-			MoonGodCounter.guiText.text = "x" + PowerCount ("PowerNight").ToString();
-			HoleGodCounter.guiText.text = "x" + PowerCount ("PowerHole").ToString();	
+			RayGodCounter.text = "x" + PowerCount("PowerStorm").ToString();
+			MeteorGodCounter.text = "x" + PowerCount ("PowerMeteor").ToString();
+			MoonGodCounter.text = "x" + PowerCount ("PowerNight").ToString();
+			HoleGodCounter.text = "x" + PowerCount ("PowerHole").ToString();	
 		}		
 	}
 		

@@ -100,7 +100,6 @@ namespace UnityEngine {
 		public Transform transform => gameObject.transform;
 		public AudioSource audio => gameObject.audio;
 		public Rigidbody rigidbody => gameObject.rigidbody;
-		public GUIText guiText => GetComponent<GUIText>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
